@@ -23,8 +23,8 @@ public class Scroll : MonoBehaviour
     	if(Scroll.runBG == 1) {
         	// Wraps the offset into 0 to 19.1. Example: speed 2 at 10 s gives 20, which becomes
         	// 0.9. The offset comes from Time.time, not from when runBG was set.
-        	float y = Mathf.Repeat(Time.time * speed, 19.1f);
-        	transform.position = startPos + Vector2.left * y;
+        	float offset = Mathf.Repeat(Time.time * speed, 19.1f);
+        	transform.position = startPos + Vector2.left * offset;
     	}
     	
     }
